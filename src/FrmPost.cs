@@ -224,7 +224,7 @@ namespace CUSTPOS
 
         private void t_dong_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 if (this.t_dong.Text != "")
                 {
