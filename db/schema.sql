@@ -1,0 +1,75 @@
+-- CUSTPOS schema: the tables and columns that FrmCust and FrmPost read and write.
+
+CREATE TABLE N_CUSTOMER (
+    F_SEQ NVARCHAR(20) NOT NULL,
+    F_CUST_COMPNM NVARCHAR(100),
+    F_CUST_PRS NVARCHAR(50),
+    F_CUST_HPNO NVARCHAR(20),
+    F_CUST_ADDRDONG NVARCHAR(20),
+    F_CUST_ADDRDONGNM NVARCHAR(100),
+    F_CUST_ADDR NVARCHAR(200),
+    F_CUST_ADDR_DETAIL NVARCHAR(200),
+    F_CUST_POSTNO NVARCHAR(10),
+    F_CUST_TELNO NVARCHAR(20),
+    F_CUST_DEPT NVARCHAR(50),
+    F_CUST_EMAIL NVARCHAR(100)
+)
+GO
+
+CREATE TABLE N_CUSTOMER_CUST (
+    SEQ INT IDENTITY(1,1) PRIMARY KEY,
+    F_SEQ NVARCHAR(20) NOT NULL,
+    F_CUST_COMPNM NVARCHAR(100),
+    F_CUST_PRS NVARCHAR(50),
+    F_CUST_HPNO NVARCHAR(20),
+    F_CUST_ADDRDONG NVARCHAR(20),
+    F_CUST_ADDRDONGNM NVARCHAR(100),
+    F_CUST_ADDR NVARCHAR(200),
+    F_CUST_ADDR_DETAIL NVARCHAR(200),
+    F_CUST_POSTNO NVARCHAR(10),
+    F_CUST_TELNO NVARCHAR(20),
+    F_CUST_DEPT NVARCHAR(50),
+    F_CUST_EMAIL NVARCHAR(100)
+)
+GO
+
+-- 팀: f_admin_seq 아래의 직원 f_sawon_seq
+CREATE TABLE N_CUSTOMER_DEPT (
+    f_admin_seq NVARCHAR(20) NOT NULL,
+    f_sawon_seq NVARCHAR(20) NOT NULL
+)
+GO
+
+-- 동 주소
+CREATE TABLE n_addr_code_2 (
+    f_buildingbun NVARCHAR(25),
+    f_dong_name NVARCHAR(50),
+    f_addr_name_2 NVARCHAR(200),
+    f_zip_code NVARCHAR(7),
+    f_test NVARCHAR(50)
+)
+GO
+
+-- 도로명 주소
+CREATE TABLE n_newaddr (
+    f_buildingbun NVARCHAR(25),
+    f_roadnm NVARCHAR(80),
+    f_Sido NVARCHAR(20),
+    f_SiGunGu NVARCHAR(20),
+    f_buildingb NVARCHAR(5),
+    f_buildingb1 NVARCHAR(5),
+    f_buildingnm NVARCHAR(100),
+    f_postno NVARCHAR(6),
+    f_bupjungupdong NVARCHAR(20),
+    f_gbn NVARCHAR(1)
+)
+GO
+
+-- 직원 seq 의 관리자 seq
+CREATE FUNCTION [dbo].[FN_ADMINSEQ] (@seq NVARCHAR(20))
+RETURNS NVARCHAR(20)
+AS
+BEGIN
+    RETURN (select f_admin_seq from N_CUSTOMER_DEPT where f_sawon_seq = @seq)
+END
+GO
