@@ -12,9 +12,6 @@ namespace CUSTPOS
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-
             FrmCust frm = new FrmCust();
             frm.p_Text = args.Length > 0 ? args[0] : "";
             if (args.Length > 1) { frm.p_Auth = args[1]; }
