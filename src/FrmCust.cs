@@ -374,14 +374,17 @@ namespace CUSTPOS
         }
 
         /// <summary>
-        /// Marking Enter as handled keeps the grid from moving to the next row. Because
-        /// SuppressKeyPress is not set, Enter still reaches the KeyPress handler.
+        /// Enter hands the current row over through the KeyPress handler here, before the grid can
+        /// move to the next row (Mono's grid moves even when Enter is marked handled).
+        /// SuppressKeyPress keeps a second KeyPress from following.
         /// </summary>
         private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Return)
             {
                 e.Handled = true;
+                e.SuppressKeyPress = true;
+                dataGridView1_KeyPress(sender, new KeyPressEventArgs('\r'));
                 return;
             }
         }

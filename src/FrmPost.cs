@@ -296,10 +296,12 @@ namespace CUSTPOS
         {
             if (e.KeyData == Keys.Return)
             {
-                // Marking Enter handled keeps the grid from moving to the next row before KeyPress
-                // reads CurrentRow. KeyPress still fires, because only SuppressKeyPress would stop
-                // it.
+                // Enter hands the current row over through the KeyPress handler here, before the
+                // grid can move to the next row (Mono's grid moves even when Enter is marked
+                // handled). SuppressKeyPress keeps a second KeyPress from following.
                 e.Handled = true;
+                e.SuppressKeyPress = true;
+                dataGridView1_KeyPress(sender, new KeyPressEventArgs('\r'));
                 return;
 
             }

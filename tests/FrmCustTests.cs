@@ -231,12 +231,17 @@ namespace CUSTPOS.Tests
         [Theory]
         [InlineData("dataGridView1_DoubleClick")]
         [InlineData("dataGridView1_KeyPress")]
+        [InlineData("Enter")]
         public void Double_click_or_key_hands_the_row_back_and_closes(string handler)
         {
-            using (FrmCust form = OpenCust("100", "01"))
+            using (FrmCust form = new FrmCust { p_Text = "100", p_Auth = "01" })
             {
-                Pick(form, 2);
-                Call(form, handler, handler.EndsWith("KeyPress") ? Key('a') : null);
+                While(() => form.ShowDialog(), f => f == form, f =>
+                {
+                    Pick(form, 2);
+                    if (handler == "Enter") { Enter(form); }
+                    else { Call(form, handler, handler.EndsWith("KeyPress") ? Key('a') : null); }
+                });
                 Assert.False(form.Visible);
                 Assert.Equal(new[] { "135280", "서울 강남구 대치동", "1168010800", "대치동", "다라상사", "박영희", "총무", "0298765432", "1층", "01066667777" },
                     new[] { form.p_Post, form.p_Addr, form.p_Dong, form.p_Dongnm, form.p_COMPNM, form.p_PRS, form.p_DEPT, form.p_TELNO,

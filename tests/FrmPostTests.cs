@@ -61,12 +61,20 @@ namespace CUSTPOS.Tests
         [Theory]
         [InlineData("dataGridView1_DoubleClick")]
         [InlineData("dataGridView1_KeyPress")]
+        [InlineData("Enter")]
         public void Picking_an_address_hands_it_back_and_closes(string handler)
         {
-            using (FrmPost form = Search("테헤란로"))
+            using (FrmPost form = new FrmPost())
             {
-                Pick(form, 0);
-                Call(form, handler, handler.EndsWith("KeyPress") ? Key('\r') : null);
+                // 내고객처럼 대화상자로 엽니다: Close 뒤에도 격자가 남아 Enter 의 WM_CHAR 를 받습니다.
+                While(() => form.ShowDialog(), f => f == form, f =>
+                {
+                    Set(form, "t_dong", "테헤란로");
+                    Call(form, "cmdInq_Click");
+                    Pick(form, 0);
+                    if (handler == "Enter") { Enter(form); }
+                    else { Call(form, handler, handler.EndsWith("KeyPress") ? Key('\r') : null); }
+                });
                 Assert.False(form.Visible);
                 Assert.Equal(new[] { "135-984", "서울특별시 강남구 테헤란로 152-0 강남파이낸스센터", "116801010010001", "테헤란로", "152", "역삼동" },
                     new[] { form.p_Post, form.p_Addr, form.p_Dong, form.p_Dongnm, form.p_GunMulMNo, form.p_dongnm1 });

@@ -37,6 +37,17 @@ namespace CUSTPOS.Tests
         public static void Pick(object form, int row) =>
             Grid(form).CurrentCell = Grid(form).Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
 
+        /// <summary>
+        /// 격자에 Enter 를 메시지 루프처럼 보냅니다: 격자의 WndProc 에 WM_KEYDOWN, 이어서 WM_CHAR.
+        /// </summary>
+        public static void Enter(object form)
+        {
+            DataGridView grid = Grid(form);
+            MethodInfo wndProc = grid.GetType().GetMethod("WndProc", Private);
+            wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero) });
+            wndProc.Invoke(grid, new object[] { System.Windows.Forms.Message.Create(grid.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+        }
+
         public static FrmCust OpenCust(string seq, string auth)
         {
             FrmCust form = new FrmCust();
