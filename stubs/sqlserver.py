@@ -4,14 +4,18 @@
 A small TDS listener on 127.0.0.1 that answers the part of the protocol that Mono's own
 SqlClient uses, and runs every batch on one shared in-memory SQLite database, behind a lock,
 after the few translations that CUSTPOS's T-SQL needs. Every value comes back as NVARCHAR.
+As on SQL Server, a value longer than its (N)VARCHAR/(N)CHAR column fails the statement with
+error 8152, and a client's transaction (begin, commit, rollback requests) keeps its session's
+work apart: the session holds the lock until it commits, rolls back or goes away.
 
 usage: python3 stubs/sqlserver.py [--port 1433] db/schema.sql [data.sql ...]
 The scripts are run in order at start, split at GO lines.
 """
-import re, socketserver, sqlite3, struct, sys, threading
+import itertools, re, socketserver, sqlite3, struct, sys, threading
 
 db = sqlite3.connect(':memory:', check_same_thread=False, isolation_level=None)
-lock = threading.Lock()
+lock = threading.RLock()
+transactions = itertools.count(1)
 
 TOKEN = re.compile(r"'(?:[^']|'')*'|--[^\n]*|\Z")
 SPLIT = re.compile(r"[();]|\b(?:INSERT|DELETE|UPDATE|CREATE|DROP)\b", re.I)
@@ -20,6 +24,7 @@ RULES = [
     (re.compile(r"(?:\[dbo\]|\bdbo)\s*\.\s*", re.I), ""),
     (re.compile(r"\[(\w+)\]"), r"\1"),
     (re.compile(r"\+"), "||"),
+    (re.compile(r"([(,]\s*)(\w+)(\s+N?(?:VAR)?CHAR\s*\(\s*(\d+)\s*\))", re.I), r"\1\2\3 CHECK (length(\2) <= \4)"),
     (re.compile(r"\bINT\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(?:\s+PRIMARY\s+KEY)?", re.I),
      "INTEGER PRIMARY KEY AUTOINCREMENT"),
 ]
@@ -95,8 +100,9 @@ def reply_to_batch(batch):
     try:
         results = list(execute(batch))
     except sqlite3.Error as e:
-        message = str(e).encode('utf-16-le')
-        body = (struct.pack('<iBBH', 50000, 1, 16, len(message) // 2) + message + b_varchar('CUSTPOS')
+        number, text = (8152, 'String or binary data would be truncated.') if 'CHECK' in str(e) else (50000, str(e))
+        message = text.encode('utf-16-le')
+        body = (struct.pack('<iBBH', number, 1, 16, len(message) // 2) + message + b_varchar('CUSTPOS')
                 + b_varchar('') + struct.pack('<i', 1))
         return struct.pack('<BH', 0xAA, len(body)) + body + done(0x02, 0, 0)
     for i, (names, rows, count, command) in enumerate(results):
@@ -131,8 +137,35 @@ def login_ack():
     return struct.pack('<BH', 0xAD, len(body)) + body + done(0, 0, 0)
 
 
+def env_change(kind, new, old):
+    body = bytes([kind, len(new)]) + new + bytes([len(old)]) + old
+    return struct.pack('<BH', 0xE3, len(body)) + body
+
+
 class Handler(socketserver.BaseRequestHandler):
+    transaction = None
+
+    def transaction_request(self, request):
+        """Begin (5), commit (7) or rollback (8): ENVCHANGE 8, 9 or 10 with the 8-byte descriptor."""
+        if request == 5:
+            lock.acquire()
+            db.execute('BEGIN')
+            self.transaction = struct.pack('<Q', next(transactions))
+            return env_change(8, self.transaction, b'') + done(0, 0, 0)
+        db.execute('COMMIT' if request == 7 else 'ROLLBACK')
+        descriptor, self.transaction = self.transaction, None
+        lock.release()
+        return env_change(9 if request == 7 else 10, b'', descriptor) + done(0, 0, 0)
+
     def handle(self):
+        try:
+            self.serve()
+        finally:
+            if self.transaction:
+                db.execute('ROLLBACK')
+                lock.release()
+
+    def serve(self):
         stream = self.request.makefile('rb')
         while True:
             kind, data = None, b''
@@ -152,6 +185,8 @@ class Handler(socketserver.BaseRequestHandler):
                 skip = struct.unpack_from('<I', data)[0]
                 with lock:
                     reply = reply_to_batch(data[skip:].decode('utf-16-le'))
+            elif kind == 0x0E:
+                reply = self.transaction_request(struct.unpack_from('<H', data, struct.unpack_from('<I', data)[0])[0])
             elif kind == 0x06:
                 reply = done(0x20, 0, 0)
             else:
