@@ -22,11 +22,16 @@ namespace CUSTPOS
             conn.Close();
         }
 
+        /// <summary>
+        /// 한 배치를 한 트랜잭션으로 실행합니다: 한 문장이라도 실패하면 배치 전체를 되돌립니다.
+        /// </summary>
         public void ExecuteSQL(string sql)
         {
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
+            using (SqlTransaction tran = conn.BeginTransaction())
+            using (SqlCommand cmd = new SqlCommand(sql, conn, tran))
             {
                 cmd.ExecuteNonQuery();
+                tran.Commit();
             }
         }
 

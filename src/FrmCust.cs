@@ -136,7 +136,8 @@ namespace CUSTPOS
             dbc.Open();
 
             // Editing works by deleting the row whose seq is in s_seq and inserting the form's
-            // values as a new row, with both statements sent in one ExecuteSQL batch. s_seq is
+            // values as a new row, with both statements sent in one ExecuteSQL batch, which runs
+            // in one transaction: if the insert fails, the delete is undone too. s_seq is
             // empty after 신규, and also for rows listed from N_CUSTOMER, whose query returns '' as
             // SEQ. So saving such a row adds an entry to N_CUSTOMER_CUST and never changes
             // N_CUSTOMER.

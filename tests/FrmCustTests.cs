@@ -136,7 +136,7 @@ namespace CUSTPOS.Tests
         }
 
         [Fact]
-        public void Saving_a_picked_team_row_replaces_it_while_other_rows_are_added()
+        public void Saving_a_picked_team_row_replaces_it_or_keeps_it_if_the_insert_fails_while_other_rows_are_added()
         {
             using (FrmCust form = OpenCust("130", "01"))
             {
@@ -149,6 +149,14 @@ namespace CUSTPOS.Tests
                 Set(form, "t_name", "바뀐이름");
                 Message(() => Call(form, "button1_Click"));
                 Assert.Equal(before, Grid(form).Rows.Count);
+                Assert.Equal("바뀐이름", Cell(form, rowOf("지점고객"), "F_CUST_PRS"));
+
+                // 상세주소가 열(200자)보다 길면 insert 가 실패하고, delete 도 되돌려져 행이 남습니다.
+                Pick(form, rowOf("지점고객"));
+                Call(form, "dataGridView1_Click");
+                Set(form, "T_ADDR_DETAIL", new string('층', 201));
+                Assert.ThrowsAny<Exception>(() => Call(form, "button1_Click"));
+                Call(form, "cmdInq_Click");
                 Assert.Equal("바뀐이름", Cell(form, rowOf("지점고객"), "F_CUST_PRS"));
 
                 Pick(form, rowOf("본사고객"));
