@@ -151,9 +151,14 @@ namespace CUSTPOS
             sql = sql + " ('" + SqlEscape(p_Text) + "' ,'" + SqlEscape(custNm) + "' ,'" + SqlEscape(prfNm) + "' ,'" + SqlEscape(hpno) + "' ,'" + SqlEscape(addrbong) + "' ,'" + SqlEscape(addrDongnm) + "' ,'" + SqlEscape(addrNm) + "'  ";
             sql = sql + " ,'" + SqlEscape(addrDetail) + "' ,'" + SqlEscape(psotno) + "' ,'" + SqlEscape(ptelno) + "' ,'" + SqlEscape(pnoDept) + "' ,'" + SqlEscape(email) + "' )";
 
-            dbc.ExecuteSQL(sql);
-
-            dbc.Close();
+            try
+            {
+                dbc.ExecuteSQL(sql);
+            }
+            finally
+            {
+                dbc.Close();
+            }
             MessageBox.Show("저장되었습니다");
             dataview1();
 
@@ -245,7 +250,15 @@ namespace CUSTPOS
                 }
             }
             sql += " order by 1 asc ";
-            DataSet ds = dbc.GetDataSet(sql);
+            DataSet ds;
+            try
+            {
+                ds = dbc.GetDataSet(sql);
+            }
+            finally
+            {
+                dbc.Close();
+            }
 
             int c = 0;
             if (ds.Tables[0].Rows.Count > 0)
@@ -277,7 +290,6 @@ namespace CUSTPOS
 
                 s_cnt.Text = c.ToString();
             }
-            dbc.Close();
         }
 
         /// <summary>

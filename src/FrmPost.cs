@@ -199,9 +199,15 @@ namespace CUSTPOS
                 str = string.Concat(str, " where (f_dong_name like '%", this.t_dong.Text.Trim().Replace("'", "''"), "' + '%'", " or replace(f_addr_name_2,' ','') like '%", this.t_dong.Text.Trim().Replace(" ", "").Replace("'", "''"), "' + '%')");
                 str += " order by f_test ";
             }
-            DataSet data = dBCONN.GetDataSet(str);
-            this.dataGridView1.DataSource = data.Tables[0];
-            dBCONN.Close();
+            try
+            {
+                DataSet data = dBCONN.GetDataSet(str);
+                this.dataGridView1.DataSource = data.Tables[0];
+            }
+            finally
+            {
+                dBCONN.Close();
+            }
             this.dataGridView1.Focus();
         }
 
