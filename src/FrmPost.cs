@@ -150,63 +150,62 @@ namespace CUSTPOS
         /// </summary>
         private void dataview()
         {
-            DBCONN dBCONN = new DBCONN();
-            dBCONN.Open();
-            string str = "Select f_buildingbun as f_addr_code ";
-            str += " ,f_dong_name ";
-            str += " ,f_addr_name_2 ";
-            str += " ,f_zip_code ";
+            DBCONN dbc = new DBCONN();
+            dbc.Open();
+            string sql = "Select f_buildingbun as f_addr_code ";
+            sql += " ,f_dong_name ";
+            sql += " ,f_addr_name_2 ";
+            sql += " ,f_zip_code ";
             // The dong table has no building number, so an empty GunMulMNo keeps the column set
             // the same as the road query.
-            str += " ,'' as GunMulMNo ";
-            str += " ,f_dong_name as f_dongnm ";
-            str += " from dbo.n_addr_code_2 with(nolock) ";
+            sql += " ,'' as GunMulMNo ";
+            sql += " ,f_dong_name as f_dongnm ";
+            sql += " from dbo.n_addr_code_2 with(nolock) ";
 
-            string xx;
-            xx = this.t_dong.Text.Trim();
+            string lastChar = this.t_dong.Text.Trim();
             // Keeps only the last character of the trimmed input. Empty input stays empty, so
             // Substring is never called with a negative index.
-            xx = xx.Length > 0 ? xx.Substring(xx.Length - 1, 1) : xx;
+            lastChar = lastChar.Length > 0 ? lastChar.Substring(lastChar.Length - 1, 1) : lastChar;
 
             // A trimmed input whose last character is 로 or 길 is taken as a road name and searched
             // in n_newaddr. Anything else, including empty input, uses the dong table.
-            if ((xx != "로" ? false : true) || (xx != "길" ? false : true))
+            if (lastChar == "로" || lastChar == "길")
             {
-                str = "Select f_buildingbun as f_addr_code ";
-                str = string.Concat(str, " ,rtrim(f_roadnm) as f_dong_name ");
-                str = string.Concat(str, " ,rtrim(f_Sido)+' '+rtrim(f_SiGunGu)+' '+rtrim(f_roadnm)+' '+rtrim(f_buildingb)+'-'+rtrim(f_buildingb1)+' ' +rtrim(f_buildingnm) as  f_addr_name_2 ");
+                sql = "Select f_buildingbun as f_addr_code ";
+                sql += " ,rtrim(f_roadnm) as f_dong_name ";
+                sql += " ,rtrim(f_Sido)+' '+rtrim(f_SiGunGu)+' '+rtrim(f_roadnm)+' '+rtrim(f_buildingb)+'-'+rtrim(f_buildingb1)+' ' +rtrim(f_buildingnm) as  f_addr_name_2 ";
                 // Splits f_postno into its first three and next three characters, e.g. 123456
                 // becomes 123-456.
-                str = string.Concat(str, " ,substring(f_postno,1,3)+'-'+substring(f_postno,4,3) as f_zip_code ");
-                str = string.Concat(str, " ,f_buildingb as GunMulMNo ");
-                str = string.Concat(str, " ,f_bupjungupdong as f_dongnm ");
-                str = string.Concat(str, " from dbo.n_newaddr with(nolock) ");
-                str = string.Concat(str, " where f_gbn in ('1','2','3','4') ");
+                sql += " ,substring(f_postno,1,3)+'-'+substring(f_postno,4,3) as f_zip_code ";
+                sql += " ,f_buildingb as GunMulMNo ";
+                sql += " ,f_bupjungupdong as f_dongnm ";
+                sql += " from dbo.n_newaddr with(nolock) ";
+                sql += " where f_gbn in ('1','2','3','4') ";
                 // Single quotes are doubled so the input cannot close the SQL string literal. This
                 // is a prefix match on either the legal dong name or the road name.
-                str = string.Concat(str, " and (f_bupjungupdong like '", this.t_dong.Text.Trim().Replace("'", "''"), "' + '%' or f_roadnm like '", this.t_dong.Text.Trim().Replace("'", "''"), "' + '%')");
+                sql += " and (f_bupjungupdong like '" + this.t_dong.Text.Trim().Replace("'", "''") + "' + '%' or f_roadnm like '" + this.t_dong.Text.Trim().Replace("'", "''") + "' + '%')";
                 if (t_bungi.Text != "")
                 {
                     // The building number filter applies only to road searches, as a prefix match.
-                    str = string.Concat(str, " and f_buildingb like '", t_bungi.Text.Trim().Replace("'", "''"), "' + '%'");
+                    sql += " and f_buildingb like '" + t_bungi.Text.Trim().Replace("'", "''") + "' + '%'";
                 }
-                str += " order by f_Sido ";
+                sql += " order by f_Sido ";
             }
             else
             {
                 // Spaces are removed from both the input and f_addr_name_2, so "가 나" still matches
                 // "가나". The dong name is matched anywhere in the text, not only at the start.
-                str = string.Concat(str, " where (f_dong_name like '%", this.t_dong.Text.Trim().Replace("'", "''"), "' + '%'", " or replace(f_addr_name_2,' ','') like '%", this.t_dong.Text.Trim().Replace(" ", "").Replace("'", "''"), "' + '%')");
-                str += " order by f_test ";
+                sql += " where (f_dong_name like '%" + this.t_dong.Text.Trim().Replace("'", "''") + "' + '%' or replace(f_addr_name_2,' ','') like '%" + this.t_dong.Text.Trim().Replace(" ", "").Replace("'", "''") + "' + '%')";
+                sql += " order by f_test ";
             }
             try
             {
-                DataSet data = dBCONN.GetDataSet(str);
+                DataSet data = dbc.GetDataSet(sql);
                 this.dataGridView1.DataSource = data.Tables[0];
             }
             finally
             {
-                dBCONN.Close();
+                dbc.Close();
             }
             this.dataGridView1.Focus();
         }
