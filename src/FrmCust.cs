@@ -398,7 +398,6 @@ namespace CUSTPOS
                 e.Handled = true;
                 e.SuppressKeyPress = true;
                 dataGridView1_KeyPress(sender, new KeyPressEventArgs('\r'));
-                return;
             }
         }
 

@@ -223,7 +223,6 @@ namespace CUSTPOS
             else
             {
                 this.dataview();
-                return;
             }
         }
 
@@ -250,20 +249,14 @@ namespace CUSTPOS
             {
                 return;
             }
-            string p_Post = this.dataGridView1.CurrentRow.Cells["f_zip_code"].Value.ToString();
-            string p_Addr = this.dataGridView1.CurrentRow.Cells["f_addr_name_2"].Value.ToString();
-            string p_Dong = this.dataGridView1.CurrentRow.Cells["f_addr_code"].Value.ToString();
-            string p_Dongnm = this.dataGridView1.CurrentRow.Cells["f_dong_name"].Value.ToString();
-            string p_GunMulMNo = this.dataGridView1.CurrentRow.Cells["GunMulMNo"].Value.ToString();
-            string p_dongnm1 = this.dataGridView1.CurrentRow.Cells["f_dongnm"].Value.ToString();
             // The values are stored before Close so the caller can read them after the dialog
             // returns.
-            this.p_Post = p_Post;
-            this.p_Addr = p_Addr;
-            this.p_Dong = p_Dong;
-            this.p_Dongnm = p_Dongnm;
-            this.p_dongnm1 = p_dongnm1;
-            this.p_GunMulMNo = p_GunMulMNo;
+            this.p_Post = this.dataGridView1.CurrentRow.Cells["f_zip_code"].Value.ToString();
+            this.p_Addr = this.dataGridView1.CurrentRow.Cells["f_addr_name_2"].Value.ToString();
+            this.p_Dong = this.dataGridView1.CurrentRow.Cells["f_addr_code"].Value.ToString();
+            this.p_Dongnm = this.dataGridView1.CurrentRow.Cells["f_dong_name"].Value.ToString();
+            this.p_dongnm1 = this.dataGridView1.CurrentRow.Cells["f_dongnm"].Value.ToString();
+            this.p_GunMulMNo = this.dataGridView1.CurrentRow.Cells["GunMulMNo"].Value.ToString();
             this.Close();
         }
 
@@ -274,25 +267,13 @@ namespace CUSTPOS
             {
                 if (e.KeyChar == '\r')
                 {
-                    string p_Post = this.dataGridView1.CurrentRow.Cells["f_zip_code"].Value.ToString();
-                    string p_Addr = this.dataGridView1.CurrentRow.Cells["f_addr_name_2"].Value.ToString();
-                    string p_Dong = this.dataGridView1.CurrentRow.Cells["f_addr_code"].Value.ToString();
-                    string p_Dongnm = this.dataGridView1.CurrentRow.Cells["f_dong_name"].Value.ToString();
-                    string p_GunMulMNo = this.dataGridView1.CurrentRow.Cells["GunMulMNo"].Value.ToString();
-                    string p_dongnm1 = this.dataGridView1.CurrentRow.Cells["f_dongnm"].Value.ToString();
-                    this.p_Post = p_Post;
-                    this.p_Addr = p_Addr;
-                    this.p_Dong = p_Dong;
-                    this.p_Dongnm = p_Dongnm;
-                    this.p_dongnm1 = p_dongnm1;
-                    this.p_GunMulMNo = p_GunMulMNo;
+                    this.p_Post = this.dataGridView1.CurrentRow.Cells["f_zip_code"].Value.ToString();
+                    this.p_Addr = this.dataGridView1.CurrentRow.Cells["f_addr_name_2"].Value.ToString();
+                    this.p_Dong = this.dataGridView1.CurrentRow.Cells["f_addr_code"].Value.ToString();
+                    this.p_Dongnm = this.dataGridView1.CurrentRow.Cells["f_dong_name"].Value.ToString();
+                    this.p_dongnm1 = this.dataGridView1.CurrentRow.Cells["f_dongnm"].Value.ToString();
+                    this.p_GunMulMNo = this.dataGridView1.CurrentRow.Cells["GunMulMNo"].Value.ToString();
                     this.Close();
-                    return;
-
-                }
-                else
-                {
-                    return;
                 }
             }
         }
@@ -307,12 +288,6 @@ namespace CUSTPOS
                 e.Handled = true;
                 e.SuppressKeyPress = true;
                 dataGridView1_KeyPress(sender, new KeyPressEventArgs('\r'));
-                return;
-
-            }
-            else
-            {
-                return;
             }
         }
 
