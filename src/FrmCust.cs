@@ -127,8 +127,8 @@ namespace CUSTPOS
             String prfNm = t_name.Text;
             String ptelno = t_telno.Text.Replace("-", "");
             String addrDongnm = T_ADDRDONGNM.Text;
-            String addrbong = T_ADDRDONG.Text;
-            String psotno = T_POSTNO.Text.Replace("-", "");
+            String addrDong = T_ADDRDONG.Text;
+            String postno = T_POSTNO.Text.Replace("-", "");
             String addrNm = T_ADDR.Text;
             String addrDetail = T_ADDR_DETAIL.Text;
 
@@ -148,8 +148,8 @@ namespace CUSTPOS
             sql += " F_CUST_ADDR_DETAIL,F_CUST_POSTNO,F_CUST_TELNO,F_CUST_DEPT,F_CUST_EMAIL) values";
             // f_seq is always p_Text, so a row chosen from a team member's list is saved again
             // under the current user's f_seq.
-            sql = sql + " ('" + SqlEscape(p_Text) + "' ,'" + SqlEscape(custNm) + "' ,'" + SqlEscape(prfNm) + "' ,'" + SqlEscape(hpno) + "' ,'" + SqlEscape(addrbong) + "' ,'" + SqlEscape(addrDongnm) + "' ,'" + SqlEscape(addrNm) + "'  ";
-            sql = sql + " ,'" + SqlEscape(addrDetail) + "' ,'" + SqlEscape(psotno) + "' ,'" + SqlEscape(ptelno) + "' ,'" + SqlEscape(pnoDept) + "' ,'" + SqlEscape(email) + "' )";
+            sql = sql + " ('" + SqlEscape(p_Text) + "' ,'" + SqlEscape(custNm) + "' ,'" + SqlEscape(prfNm) + "' ,'" + SqlEscape(hpno) + "' ,'" + SqlEscape(addrDong) + "' ,'" + SqlEscape(addrDongnm) + "' ,'" + SqlEscape(addrNm) + "'  ";
+            sql = sql + " ,'" + SqlEscape(addrDetail) + "' ,'" + SqlEscape(postno) + "' ,'" + SqlEscape(ptelno) + "' ,'" + SqlEscape(pnoDept) + "' ,'" + SqlEscape(email) + "' )";
 
             try
             {
@@ -302,7 +302,7 @@ namespace CUSTPOS
             if (dataGridView1.Rows.Count == 0) { return; }
             String F_CUST_COMPNM = dataGridView1.CurrentRow.Cells["F_CUST_COMPNM"].Value.ToString();
             String F_CUST_PRS = dataGridView1.CurrentRow.Cells["F_CUST_PRS"].Value.ToString();
-            String F_CUST_ADDRDONGNM1 = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
+            String F_CUST_ADDRDONGNM = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
             String F_CUST_ADDR = dataGridView1.CurrentRow.Cells["F_CUST_ADDR"].Value.ToString();
             String F_CUST_ADDRDONG = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONG"].Value.ToString();
             String F_SEQ = dataGridView1.CurrentRow.Cells["F_SEQ"].Value.ToString();
@@ -317,7 +317,7 @@ namespace CUSTPOS
             t_hpno.Text = F_CUST_HPNO;
             t_comp.Text = F_CUST_COMPNM;
             t_name.Text = F_CUST_PRS;
-            T_ADDRDONGNM.Text = F_CUST_ADDRDONGNM1;
+            T_ADDRDONGNM.Text = F_CUST_ADDRDONGNM;
             T_ADDR.Text = F_CUST_ADDR;
             T_ADDRDONG.Text = F_CUST_ADDRDONG;
             t_seq.Text = F_SEQ;
@@ -411,7 +411,7 @@ namespace CUSTPOS
             if (dataGridView1.CurrentRow == null) { return; }
             String F_CUST_COMPNM = dataGridView1.CurrentRow.Cells["F_CUST_COMPNM"].Value.ToString();
             String F_CUST_PRS = dataGridView1.CurrentRow.Cells["F_CUST_PRS"].Value.ToString();
-            String F_CUST_ADDRDONGNM1 = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
+            String F_CUST_ADDRDONGNM = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
             String F_CUST_ADDR = dataGridView1.CurrentRow.Cells["F_CUST_ADDR"].Value.ToString();
             String F_CUST_ADDRDONG = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONG"].Value.ToString();
             String F_SEQ = dataGridView1.CurrentRow.Cells["F_SEQ"].Value.ToString();
@@ -428,7 +428,7 @@ namespace CUSTPOS
             this.p_Post = F_CUST_POSTNO;
             this.p_Addr = F_CUST_ADDR;
             this.p_Dong = F_CUST_ADDRDONG;
-            this.p_Dongnm = F_CUST_ADDRDONGNM1;
+            this.p_Dongnm = F_CUST_ADDRDONGNM;
             this.p_COMPNM = F_CUST_COMPNM;
             this.p_PRS = F_CUST_PRS;
             this.p_DEPT = F_CUST_DEPT;
@@ -445,7 +445,7 @@ namespace CUSTPOS
             if (dataGridView1.CurrentRow == null) { return; }
             String F_CUST_COMPNM = dataGridView1.CurrentRow.Cells["F_CUST_COMPNM"].Value.ToString();
             String F_CUST_PRS = dataGridView1.CurrentRow.Cells["F_CUST_PRS"].Value.ToString();
-            String F_CUST_ADDRDONGNM1 = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
+            String F_CUST_ADDRDONGNM = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
             String F_CUST_ADDR = dataGridView1.CurrentRow.Cells["F_CUST_ADDR"].Value.ToString();
             String F_CUST_ADDRDONG = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONG"].Value.ToString();
             String F_SEQ = dataGridView1.CurrentRow.Cells["F_SEQ"].Value.ToString();
@@ -460,7 +460,7 @@ namespace CUSTPOS
             this.p_Post = F_CUST_POSTNO;
             this.p_Addr = F_CUST_ADDR;
             this.p_Dong = F_CUST_ADDRDONG;
-            this.p_Dongnm = F_CUST_ADDRDONGNM1;
+            this.p_Dongnm = F_CUST_ADDRDONGNM;
             this.p_COMPNM = F_CUST_COMPNM;
             this.p_PRS = F_CUST_PRS;
             this.p_DEPT = F_CUST_DEPT;

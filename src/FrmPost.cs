@@ -29,7 +29,7 @@ namespace CUSTPOS
         /// <summary>
         /// 법정동 명
         /// </summary>
-        private string dongName1;
+        private string bupjungDongName;
         /// <summary>
         /// Text receive
         /// </summary>
@@ -121,11 +121,11 @@ namespace CUSTPOS
         {
             get
             {
-                return this.dongName1;
+                return this.bupjungDongName;
             }
             set
             {
-                this.dongName1 = value;
+                this.bupjungDongName = value;
             }
         }
         /// <summary>
