@@ -414,9 +414,6 @@ namespace CUSTPOS
             String F_CUST_ADDRDONGNM = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
             String F_CUST_ADDR = dataGridView1.CurrentRow.Cells["F_CUST_ADDR"].Value.ToString();
             String F_CUST_ADDRDONG = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONG"].Value.ToString();
-            String F_SEQ = dataGridView1.CurrentRow.Cells["F_SEQ"].Value.ToString();
-            String F_CUST_EMAIL = dataGridView1.CurrentRow.Cells["F_CUST_EMAIL"].Value.ToString();
-            String SEQ = dataGridView1.CurrentRow.Cells["SEQ"].Value.ToString();
             String F_CUST_DEPT = dataGridView1.CurrentRow.Cells["F_CUST_DEPT"].Value.ToString();
             String F_CUST_TELNO = dataGridView1.CurrentRow.Cells["F_CUST_TELNO"].Value.ToString();
             String F_CUST_POSTNO = dataGridView1.CurrentRow.Cells["F_CUST_POSTNO"].Value.ToString();
@@ -448,9 +445,6 @@ namespace CUSTPOS
             String F_CUST_ADDRDONGNM = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONGNM"].Value.ToString();
             String F_CUST_ADDR = dataGridView1.CurrentRow.Cells["F_CUST_ADDR"].Value.ToString();
             String F_CUST_ADDRDONG = dataGridView1.CurrentRow.Cells["F_CUST_ADDRDONG"].Value.ToString();
-            String F_SEQ = dataGridView1.CurrentRow.Cells["F_SEQ"].Value.ToString();
-            String F_CUST_EMAIL = dataGridView1.CurrentRow.Cells["F_CUST_EMAIL"].Value.ToString();
-            String SEQ = dataGridView1.CurrentRow.Cells["SEQ"].Value.ToString();
             String F_CUST_DEPT = dataGridView1.CurrentRow.Cells["F_CUST_DEPT"].Value.ToString();
             String F_CUST_TELNO = dataGridView1.CurrentRow.Cells["F_CUST_TELNO"].Value.ToString();
             String F_CUST_POSTNO = dataGridView1.CurrentRow.Cells["F_CUST_POSTNO"].Value.ToString();
